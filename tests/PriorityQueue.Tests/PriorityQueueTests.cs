@@ -9,7 +9,10 @@ public class PriorityQueueTests
         var queue = new PriorityQueue();
         // 97 steps through all residues of the prime 251, so the priorities are a shuffled 0..250.
         for (int i = 0; i < 251; i++)
-            queue.Enqueue("item" + (i * 97 % 251), i * 97 % 251);
+        {
+            int p = i * 97 % 251;
+            queue.Enqueue("item" + p, p);
+        }
         Assert.Equal(251, queue.Count);
         for (int p = 0; p < 251; p++)
         {
