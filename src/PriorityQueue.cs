@@ -150,7 +150,6 @@ public class PriorityQueue
         // now down heap fix
         // using technique of hole following path down then pop back up
         QueueItem leftover = qdata[1];
-        float tailPriority = qdata[1].pval;
         int parent = 1;
         while (true)
         {
@@ -161,7 +160,7 @@ public class PriorityQueue
             if ((child < qcount) && (qdata[child + 1].pval < qdata[child].pval)) child++;
             // The tail stops once it is no larger than the smaller child, keeping every parent <=
             // its children.
-            if (tailPriority <= qdata[child].pval) break; // found resting place for tail
+            if (leftover.pval <= qdata[child].pval) break; // found resting place for tail
             qdata[parent] = qdata[child];
             parent = child;
         }
